@@ -12,6 +12,8 @@ using EasyModbus;
 using InfluxDB.Client;
 using InfluxDB.Client.Api.Domain;
 using InfluxDB.Client.Writes;
+using File = System.IO.File;
+using Label = System.Windows.Forms.Label;
 
 
 
@@ -454,7 +456,7 @@ namespace ModbusTCP_Protocol
         /// listOfData. Controls are named with the suffix count, which only grows, so names stay
         /// unique after a delete.
         /// </summary>
-        private void OldPanels(string name, string ip, int port, int address, int device, string type, string cost)
+        public void OldPanels(string name, string ip, int port, int address, int device, string type, string cost)
         {
             #region
 
@@ -952,7 +954,7 @@ namespace ModbusTCP_Protocol
         {
             #region
 
-            // The Add button stays disabled after this call.
+            // The Add dialog enables the button again when it closes.
             addBTN.Enabled = false;
             Add add = new Add();
             add.ShowDialog();
@@ -1070,7 +1072,7 @@ namespace ModbusTCP_Protocol
         {
             #region
 
-            Application.Exit();
+            this.Close();
 
             #endregion
 

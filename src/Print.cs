@@ -320,11 +320,11 @@ namespace ModbusTCP_Protocol
         iTextSharp.text.pdf.BaseFont baseFont = iTextSharp.text.pdf.BaseFont.CreateFont("Helvetica",
           "Cp1250", false);
         iTextSharp.text.Font titleFont = new iTextSharp.text.Font(baseFont, 30,
-          iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+          iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
         iTextSharp.text.Font headerFont = new iTextSharp.text.Font(baseFont, 16,
-          iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+          iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
         iTextSharp.text.Font cellFont = new iTextSharp.text.Font(baseFont, 12,
-          iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.WHITE);
+          iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.White);
 
         #endregion
         #region Table Headers and Title
@@ -336,49 +336,49 @@ namespace ModbusTCP_Protocol
 
         iTextSharp.text.pdf.PdfPCell nameHeaderCell =
           new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("NAME", headerFont));
-        nameHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+        nameHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.White;
         nameHeaderCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
         table.AddCell(nameHeaderCell);
 
         iTextSharp.text.pdf.PdfPCell ipaddressHeaderCell =
           new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("IP", headerFont));
-        ipaddressHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+        ipaddressHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.White;
         ipaddressHeaderCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
         table.AddCell(ipaddressHeaderCell);
 
         iTextSharp.text.pdf.PdfPCell portHeaderCell =
           new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("PORT", headerFont));
-        portHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+        portHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.White;
         portHeaderCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
         table.AddCell(portHeaderCell);
 
         iTextSharp.text.pdf.PdfPCell addressHeaderCell =
           new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("ADDRESS", headerFont));
-        addressHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+        addressHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.White;
         addressHeaderCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
         table.AddCell(addressHeaderCell);
 
         iTextSharp.text.pdf.PdfPCell deviceHeaderCell =
           new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("DEVICE", headerFont));
-        deviceHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+        deviceHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.White;
         deviceHeaderCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
         table.AddCell(deviceHeaderCell);
 
         iTextSharp.text.pdf.PdfPCell typeHeaderCell =
           new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("TYPE", headerFont));
-        typeHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+        typeHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.White;
         typeHeaderCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
         table.AddCell(typeHeaderCell);
 
         iTextSharp.text.pdf.PdfPCell costHeaderCell =
           new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("COST", headerFont));
-        costHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+        costHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.White;
         costHeaderCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
         table.AddCell(costHeaderCell);
 
         iTextSharp.text.pdf.PdfPCell valueHeaderCell =
           new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("VALUE", headerFont));
-        valueHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+        valueHeaderCell.BackgroundColor = iTextSharp.text.BaseColor.White;
         valueHeaderCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
         table.AddCell(valueHeaderCell);
 
@@ -398,56 +398,56 @@ namespace ModbusTCP_Protocol
             new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(
               $"{main.listOfData[i][0]}", cellFont));
           nameCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-          if(faulty) nameCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
-          else nameCell.BackgroundColor = iTextSharp.text.BaseColor.BLUE;
+          if(faulty) nameCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
+          else nameCell.BackgroundColor = iTextSharp.text.BaseColor.Blue;
           table.AddCell(nameCell);
 
           iTextSharp.text.pdf.PdfPCell ipCell =
             new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(
               $"{main.listOfData[i][1]}", cellFont));
           ipCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-          if (faulty) ipCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
-          else ipCell.BackgroundColor = iTextSharp.text.BaseColor.BLUE;
+          if (faulty) ipCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
+          else ipCell.BackgroundColor = iTextSharp.text.BaseColor.Blue;
           table.AddCell(ipCell);
 
           iTextSharp.text.pdf.PdfPCell portCell =
             new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(
               $"{main.listOfData[i][2]}", cellFont));
           portCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
-          if (faulty) portCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
-          else portCell.BackgroundColor = iTextSharp.text.BaseColor.BLUE;
+          if (faulty) portCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
+          else portCell.BackgroundColor = iTextSharp.text.BaseColor.Blue;
           table.AddCell(portCell);
 
           iTextSharp.text.pdf.PdfPCell addresCell =
             new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(
               $"{main.listOfData[i][3]}", cellFont));
           addresCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
-          if (faulty) addresCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
-          else addresCell.BackgroundColor = iTextSharp.text.BaseColor.BLUE;
+          if (faulty) addresCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
+          else addresCell.BackgroundColor = iTextSharp.text.BaseColor.Blue;
           table.AddCell(addresCell);
 
           iTextSharp.text.pdf.PdfPCell deviceCell =
             new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(
               $"{main.listOfData[i][4]}", cellFont));
           deviceCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
-          if (faulty) deviceCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
-          else deviceCell.BackgroundColor = iTextSharp.text.BaseColor.BLUE;
+          if (faulty) deviceCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
+          else deviceCell.BackgroundColor = iTextSharp.text.BaseColor.Blue;
           table.AddCell(deviceCell);
 
           iTextSharp.text.pdf.PdfPCell typeCell =
             new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(
               $"{main.listOfData[i][5]}", cellFont));
           typeCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-          if (faulty) typeCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
-          else typeCell.BackgroundColor = iTextSharp.text.BaseColor.BLUE;
+          if (faulty) typeCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
+          else typeCell.BackgroundColor = iTextSharp.text.BaseColor.Blue;
           table.AddCell(typeCell);
 
           iTextSharp.text.pdf.PdfPCell costCell =
             new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(
               $"{main.listOfData[i][9]}", cellFont));
           costCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_LEFT;
-          if (faulty) costCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
-          else costCell.BackgroundColor = iTextSharp.text.BaseColor.BLUE;
+          if (faulty) costCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
+          else costCell.BackgroundColor = iTextSharp.text.BaseColor.Blue;
           table.AddCell(costCell);
 
           iTextSharp.text.pdf.PdfPCell valueCell =
@@ -455,12 +455,12 @@ namespace ModbusTCP_Protocol
               $"{device_value.Text}", cellFont));
           if (faulty)
           {
-            valueCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
+            valueCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
             valueCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
           }
           else
           {
-            valueCell.BackgroundColor = iTextSharp.text.BaseColor.BLUE;
+            valueCell.BackgroundColor = iTextSharp.text.BaseColor.Blue;
             valueCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
           }
           table.AddCell(valueCell);
@@ -488,7 +488,7 @@ namespace ModbusTCP_Protocol
     /// Writes one labelled block per device followed by a blank line. The file is opened with
     /// append set to true.
     /// </summary>
-    private void TXT(string filePath)
+    public void TXT(string filePath)
     {
       string[] value_text = {"NAME    : ","IP      : ","PORT    : ","ADDRESS : ",
       "DEVICE  : ","TYPE    : ","COST    : ","VALUE   : "};
