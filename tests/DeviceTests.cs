@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using Bunifu.Framework.UI;
 using Xunit;
 
@@ -56,7 +57,7 @@ namespace ModbusTCP_Protocol.Tests
         }
 
         [Fact]
-        public void Read_WithATileSelected_ReadsOnlyThatTile()
+        public void Read_FromTheMenuOfATile_ReadsOnlyThatTile()
         {
             int port = FreePort();
             using (Server.Device(port, 12, 34))
@@ -65,8 +66,8 @@ namespace ModbusTCP_Protocol.Tests
                 {
                     Ui.Database(Tile("first", port, 0, "ushort 16-bit (+)"), Tile("second", port, 1, "ushort 16-bit (+)"));
                     Main main = Ui.StartMain();
-                    Ui.Click(Ui.Tile(main, 1));
-                    Connect(main);
+                    Ui.Raise(Ui.Tile(main, 1), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                    main.contextMenu.Items["connectToolStripMenuItem"].PerformClick();
 
                     Assert.Equal("-", Ui.Value(main, 0).Text);
                     Assert.Equal(Color.Maroon, Ui.Tile(main, 0).BackColor);

@@ -140,7 +140,7 @@ namespace ModbusTCP_Protocol.Tests
                 });
 
                 string message = string.Join("\n", smtp.WaitFor(lines => lines.Any(l => l.Contains("END MESSAGE"))));
-                Assert.Single(smtp.Lines.Where(l => l.Contains("MESSAGE FOLLOWS")));
+                Assert.Single(smtp.Lines, l => l.Contains("MESSAGE FOLLOWS"));
                 Assert.Contains("To: operator@localhost", message);
                 Assert.Contains("Subject: Daily costs", message);
                 Assert.Contains("NAME    : Pump\nIP      : 127.0.0.1\nPORT    : " + port + "\nADDRESS : 0\nDEVICE  : 1\n" +
