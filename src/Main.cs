@@ -307,6 +307,11 @@ namespace ModbusTCP_Protocol
         {
             #region
 
+            // Mono raises Click for a right click too, after PanelMouseDown has selected the tile
+            // for the context menu: such a click leaves the selection as it is.
+            if (e is MouseEventArgs mouse && mouse.Button == MouseButtons.Right)
+                return;
+
             // The loop is re-run only from the inner catches: after a stale selection fails to
             // resolve, selected is cleared and the next pass treats this click as a first
             // selection.
@@ -434,15 +439,16 @@ namespace ModbusTCP_Protocol
             if(e.Button == MouseButtons.Right)
             {
                 // A right click always leaves the tile under the pointer selected before the
-                // context menu acts.
+                // context menu acts. PanelClick ignores right-button arguments, so it gets none.
                 if (selected == null)
-                    PanelClick(sender, e);
+                    PanelClick(sender, EventArgs.Empty);
                 else
                 {
-                    // The first call may deselect a tile that is already selected; the second call
-                    // selects it again, so the menu always has a target.
-                    PanelClick(sender, e);
-                    PanelClick(sender, e);
+                    // The first call may deselect a tile that is already selected; only then does
+                    // the second call select it again, so the menu always has a target.
+                    PanelClick(sender, EventArgs.Empty);
+                    if (selected == null)
+                        PanelClick(sender, EventArgs.Empty);
                 }      
             }         
            
@@ -1089,7 +1095,7 @@ namespace ModbusTCP_Protocol
         }
         /// <summary>
         /// Releasing capture and sending a caption click to the window lets the borderless form be
-        /// dragged by its top bar.
+        /// dragged by its top bar. Where user32 is missing (Mono), the press does nothing.
         /// </summary>
         private void topBar_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1097,8 +1103,15 @@ namespace ModbusTCP_Protocol
 
             if (e.Button == MouseButtons.Left)
             {
-                ReleaseCapture();
-                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
+                try
+                {
+                    ReleaseCapture();
+                    SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
+                }
+                catch (Exception)
+                {
+
+                }
             }
 
             #endregion

@@ -606,10 +606,18 @@ namespace ModbusTCP_Protocol
     {
       if (e.Button == MouseButtons.Left)
       {
-        ReleaseCapture();
-        // 161 and 2 equal WM_NCLBUTTONDOWN and HT_CAPTION. Releasing capture and sending a caption
-        // click lets the borderless form be dragged by the top bar.
-        SendMessage(this.Handle, 161, 2, 0);
+        try
+        {
+          ReleaseCapture();
+          // 161 and 2 equal WM_NCLBUTTONDOWN and HT_CAPTION. Releasing capture and sending a caption
+          // click lets the borderless form be dragged by the top bar. Where user32 is missing
+          // (Mono), the press does nothing.
+          SendMessage(this.Handle, 161, 2, 0);
+        }
+        catch (Exception)
+        {
+
+        }
       }
     }
     /// <summary>

@@ -249,14 +249,21 @@ namespace ModbusTCP_Protocol
 
         /// <summary>
         /// Releasing the mouse capture and sending a caption-click message lets the borderless form
-        /// be dragged by its top bar.
+        /// be dragged by its top bar. Where user32 is missing (Mono), the press does nothing.
         /// </summary>
         private void topBar_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
-                ReleaseCapture();
-                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
+                try
+                {
+                    ReleaseCapture();
+                    SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
+                }
+                catch (Exception)
+                {
+
+                }
             }
         }
 

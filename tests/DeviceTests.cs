@@ -66,7 +66,8 @@ namespace ModbusTCP_Protocol.Tests
                 {
                     Ui.Database(Tile("first", port, 0, "ushort 16-bit (+)"), Tile("second", port, 1, "ushort 16-bit (+)"));
                     Main main = Ui.StartMain();
-                    Ui.Raise(Ui.Tile(main, 1), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                    Ui.Click(Ui.Tile(main, 0));
+                    Ui.RightClick(Ui.Tile(main, 1));
                     main.contextMenu.Items["connectToolStripMenuItem"].PerformClick();
 
                     Assert.Equal("-", Ui.Value(main, 0).Text);

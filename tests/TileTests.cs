@@ -139,11 +139,11 @@ namespace ModbusTCP_Protocol.Tests
                     Ui.Click(Ui.Find<Control>(settings, "cancel"));
                 }, true);
                 Ui.Raise(pump, "OnDoubleClick", System.EventArgs.Empty);
-                Ui.Raise(tank, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Ui.RightClick(tank);
                 main.contextMenu.Items["settingsToolStripMenuItem"].PerformClick();
                 Assert.Equal(new[] { "Pump", "Tank" }, opened);
 
-                Ui.Raise(tank, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Ui.RightClick(tank);
                 main.contextMenu.Items["deleteToolStripMenuItem"].PerformClick();
                 Assert.Equal(new[] { pump }, main.mainPanel.Controls.Cast<Control>());
             });
@@ -259,6 +259,17 @@ namespace ModbusTCP_Protocol.Tests
                     Ui.Raise(main, "OnPaint", new PaintEventArgs(graphics, main.ClientRectangle));
                 Assert.False(main.Region.IsVisible(1, 1));
                 Assert.True(main.Region.IsVisible(main.Width / 2, 1));
+            });
+        }
+
+        [Fact]
+        public void Window_APressOnTheTopBarLeavesItOpen()
+        {
+            Ui.Run(folder =>
+            {
+                Main main = Ui.StartMain();
+                Ui.Raise(Ui.Find<Panel>(main, "topBar"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.True(main.Visible);
             });
         }
 

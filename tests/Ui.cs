@@ -20,7 +20,7 @@ namespace ModbusTCP_Protocol.Tests
         [ThreadStatic] private static HashSet<Form> answered;
         [ThreadStatic] private static Exception dialogFailure;
 
-        /// <summary>Runs body on an STA thread of its own, in a new empty working folder.</summary>
+        /// <summary>Runs body on an STA thread of its own, in a new empty working folder, removed afterwards.</summary>
         public static void Run(Action<string> body)
         {
             string folder = Path.Combine(Path.GetTempPath(), "modbus-test-" + Guid.NewGuid().ToString("N"));
@@ -49,9 +49,17 @@ namespace ModbusTCP_Protocol.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(10)), "a dialog was left open");
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
+            try
+            {
+                Assert.True(thread.Join(TimeSpan.FromSeconds(10)), "a dialog was left open");
+                if (failure != null)
+                    ExceptionDispatchInfo.Capture(failure).Throw();
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(Path.GetTempPath());
+                Directory.Delete(folder, true);
+            }
         }
 
         /// <summary>Starts the program's main window, as Program does.</summary>
@@ -109,6 +117,13 @@ namespace ModbusTCP_Protocol.Tests
         }
 
         public static void Click(Control control) => Raise(control, "OnClick", EventArgs.Empty);
+
+        /// <summary>A right click in Mono's order: MouseDown, then Click, each with the right button.</summary>
+        public static void RightClick(Control control)
+        {
+            Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Raise(control, "OnClick", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+        }
 
         public static void Raise(Control control, string method, EventArgs args)
         {
