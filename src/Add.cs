@@ -101,7 +101,7 @@ namespace ModbusTCP_Protocol
 
         private void InitializeComponent()
         {
-                        this.cancel = new BunifuThinButton2();
+            this.cancel = new BunifuThinButton2();
             this.add = new BunifuThinButton2();
             this.title = new Label();
             this.datatype = new ComboBox();
