@@ -172,32 +172,40 @@ namespace ModbusTCP_Protocol
 
                     // Slots 0..4 hold name, ip, port, address and unit id, slot 5 holds the cost
                     // tag and slot 6 the data type, matching the order Main_FormClosed writes
-                    // them; a block longer than seven lines overflows this array and sends control
-                    // to the catch below.
+                    // them; the lines of a block past the seventh overflow this array and are
+                    // skipped.
                     string[] values = new string[7];
                     int x = 0;
 
                     foreach (var line in array)
                     {
-                        if (line != "")
+                        // A block that can't become a tile (a bad number) is skipped; the blocks
+                        // after it still become tiles.
+                        try
                         {
-                            values[x] = line;
-                            x++;
+                            if (line != "")
+                            {
+                                values[x] = line;
+                                x++;
+                            }
+                            else
+                            {
+                                x = 0;
+                                // Arguments 6 and 5 are swapped on purpose: the file stores cost
+                                // before type, while OldPanels takes type before cost.
+                                OldPanels(values[0], values[1], int.Parse(values[2]), int.Parse(values[3]), int.Parse(values[4]), values[6], values[5]);
+                            }
                         }
-                        else
+                        catch (Exception)
                         {
-                            // Arguments 6 and 5 are swapped on purpose: the file stores cost
-                            // before type, while OldPanels takes type before cost.
-                            OldPanels(values[0], values[1], int.Parse(values[2]), int.Parse(values[3]), int.Parse(values[4]), values[6], values[5]);
-                            x = 0;
+
                         }
                     }
                 }
             }
             catch (Exception)
             {
-                // Any failure while reading (no file, a bad number, too many lines) empties the
-                // file, so every tile saved in it is lost from the next save on.
+                // With no file to read, an empty one is made.
                 var sw = new StreamWriter(txtPath, append: false);
                 sw.Write(string.Empty);
                 sw.Close();
@@ -272,6 +280,7 @@ namespace ModbusTCP_Protocol
                 pen.Alignment = PenAlignment.Inset;
                 e.Graphics.DrawPath(pen, graphicsPath);
             }
+            graphicsPath.Dispose();
 
 
             #endregion
@@ -585,14 +594,13 @@ namespace ModbusTCP_Protocol
                     {
                         modbusClient.IPAddress = listOfData[i][1];
                         modbusClient.Port = int.Parse(listOfData[i][2]);
-                        // Convert.ToByte throws for a unit id outside 0..255, and nothing in this
-                        // method catches it.
-                        modbusClient.UnitIdentifier = Convert.ToByte(listOfData[i][4]);
 
                         try
                         {
-                            // A failed connect is swallowed; the Connected check below then picks
+                            // Convert.ToByte throws for a unit id outside 0..255. That, or a
+                            // failed connect, is swallowed; the Connected check below then picks
                             // the tile colour.
+                            modbusClient.UnitIdentifier = Convert.ToByte(listOfData[i][4]);
                             modbusClient.Connect();
                         }
                         catch (Exception)
@@ -754,10 +762,10 @@ namespace ModbusTCP_Protocol
 
                     modbusClient.IPAddress = ip;
                     modbusClient.Port = int.Parse(port);
-                    modbusClient.UnitIdentifier = Convert.ToByte(id);
 
                     try
                     {
+                        modbusClient.UnitIdentifier = Convert.ToByte(id);
                         modbusClient.Connect();
                     }
                     catch (Exception)
@@ -949,7 +957,8 @@ namespace ModbusTCP_Protocol
             }
             catch (Exception)
             {
-
+                Warning form = new Warning("Values Could Not Be Written to InfluxDB!", "Değerler InfluxDB'ye Yazılamadı!", false);
+                form.ShowDialog();
             }
 
             #endregion
@@ -1128,7 +1137,8 @@ namespace ModbusTCP_Protocol
                 searchLBL.Visible = false;
              
                 // Hides every tile, then shows each tile whose fields start with the typed text;
-                // the match is case sensitive and checks every field, including ip and type.
+                // the match is case sensitive and checks every field, including ip and type, but
+                // not the control names in fields 6 to 8.
                 foreach (Control item in mainPanel.Controls)
                 {
                     item.Visible = false;
@@ -1136,7 +1146,7 @@ namespace ModbusTCP_Protocol
                 int i = 0;
                 foreach (var item1 in listOfData)
                 {
-                    foreach (var item2 in item1)
+                    foreach (var item2 in item1.Where((field, k) => k < 6 || k == 9))
                     {
                         if (item2.StartsWith(search.Text))
                         {
@@ -1203,9 +1213,9 @@ namespace ModbusTCP_Protocol
                 .Timestamp(DateTime.UtcNow, WritePrecision.Ms);
 
                 var writeApi = client.GetWriteApiAsync();
-                // The write is started but not awaited, and the client is disposed when the using
-                // block ends, so a failed or unfinished write is never reported.
-                writeApi.WritePointAsync(point, bucket, org, default);
+                // The write is waited for before the client is disposed when the using block
+                // ends, so a failed write reaches the caller.
+                writeApi.WritePointAsync(point, bucket, org, default).GetAwaiter().GetResult();
 
             }
 

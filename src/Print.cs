@@ -223,16 +223,18 @@ namespace ModbusTCP_Protocol
     }
     public void EXCEL(string filePath)
     {
+      dynamic excelApp = null;
+      dynamic excelWorkbook = null;
       try
       {
         // Creates the spreadsheet application through COM by its CLSID. If that fails, or any
         // later step throws, the catch shows the not-installed warning along with the exception
         // text.
         Type? excelType = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
-        dynamic excelApp = Activator.CreateInstance(excelType);
+        excelApp = Activator.CreateInstance(excelType);
         excelApp.Visible = false;
           
-        dynamic excelWorkbook = excelApp.Workbooks.Add();
+        excelWorkbook = excelApp.Workbooks.Add();
         dynamic excelWorksheet = (Microsoft.Office.Interop.Excel.Worksheet)excelWorkbook.ActiveSheet;
 
         // Eight header cells from A to H match the eight columns used by every other format.
@@ -266,21 +268,16 @@ namespace ModbusTCP_Protocol
           if (value.Text == "-")
             dataRange[8].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
           dataRange.Font.Size = 16;
-          dataRange.Font.Color = Color.White;
+          dataRange.Font.Color = ColorTranslator.ToOle(Color.White);
           // Each row takes the back colour of the device's panel, so the sheet mirrors the
-          // on-screen state.
-          dataRange.Interior.Color = CP.BackColor;
+          // on-screen state. COM takes colours as OLE colour numbers.
+          dataRange.Interior.Color = ColorTranslator.ToOle(CP.BackColor);
           dataRange.Value = rowData;
         }
 
         excelWorksheet.Columns.AutoFit();
 
-        // The workbook is closed and the application quit only after a successful save. An
-        // exception skips both steps.
         excelWorkbook.SaveAs(filePath);
-
-        excelWorkbook.Close();
-        excelApp.Quit();
       }
       catch (Exception ex)
       {
@@ -290,6 +287,13 @@ namespace ModbusTCP_Protocol
           false
         );
         warning.ShowDialog();
+      }
+      finally
+      {
+        // The workbook is closed, unsaved changes dropped, and the application quit after a
+        // failure too, so no hidden spreadsheet process is left running.
+        excelWorkbook?.Close(false);
+        excelApp?.Quit();
       }
     }
 
@@ -475,8 +479,9 @@ namespace ModbusTCP_Protocol
       }
       catch (Exception ex)
       {
-        // Errors are only written to the console, so the user sees no message for a failed PDF.
+        // Errors are written to the console and passed on to printBTN_Click, which shows them.
         Console.WriteLine($"Hata: {ex.Message}");
+        throw;
       }
       finally
       {
@@ -564,29 +569,42 @@ namespace ModbusTCP_Protocol
         }
         foreach (var checkBox in cbChecked)
         {
-          switch (checkBox.Name)
+          // A file that can't be written is reported, and the other formats are still written.
+          try
           {
-            case "html_cb":
-              // The name is joined to the folder as given, with nothing added or stripped.
-              filePath = path.Text + "\\" + name.Text + ".html";
-              HTML(filePath);
-              break;
-            case "csv_cb":
-              filePath = path.Text + "\\" + name.Text + ".csv";
-              CSV(filePath);
-              break;
-            case "xlsx_cb":
-              filePath = path.Text + "\\" + name.Text + ".xlsx";
-              EXCEL(filePath);
-              break;
-            case "pdf_cb":
-              filePath = path.Text + "\\" + name.Text + ".pdf";
-              PDF(filePath);
-              break;
-            case "txt_cb":
-              filePath = path.Text + "\\" + name.Text + ".txt";
-              TXT(filePath);
-              break;
+            switch (checkBox.Name)
+            {
+              case "html_cb":
+                // The name is joined to the folder as given, with nothing added or stripped.
+                filePath = path.Text + "\\" + name.Text + ".html";
+                HTML(filePath);
+                break;
+              case "csv_cb":
+                filePath = path.Text + "\\" + name.Text + ".csv";
+                CSV(filePath);
+                break;
+              case "xlsx_cb":
+                filePath = path.Text + "\\" + name.Text + ".xlsx";
+                EXCEL(filePath);
+                break;
+              case "pdf_cb":
+                filePath = path.Text + "\\" + name.Text + ".pdf";
+                PDF(filePath);
+                break;
+              case "txt_cb":
+                filePath = path.Text + "\\" + name.Text + ".txt";
+                TXT(filePath);
+                break;
+            }
+          }
+          catch (Exception)
+          {
+            Warning warning = new Warning(
+              $"{checkBox.Text} Report Could Not Be Saved!",
+              $"{checkBox.Text} Raporu Kaydedilemedi!",
+              false
+              );
+            warning.ShowDialog();
           }
         }
         // The folder is saved only after the exporters return. path.txt is relative, so it lands

@@ -200,8 +200,8 @@ namespace ModbusTCP_Protocol
                             main.listOfData[i][2] = port.Text;
                             main.listOfData[i][3] = address.Text;
                             main.listOfData[i][4] = id.Text;
-                            main.listOfData[i][9] = cbCost.SelectedItem.ToString();
-                            main.listOfData[i][5] = datatype.SelectedItem.ToString();
+                            main.listOfData[i][9] = cbCost.Text;
+                            main.listOfData[i][5] = datatype.Text;
 
                             Control panel = main.mainPanel.Controls.Find(main.selected, true).FirstOrDefault();
                             Control l = panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault() as Control;

@@ -87,13 +87,15 @@ namespace ModbusTCP_Protocol.Tests
             {
                 Ui.Run(folder =>
                 {
-                    Ui.Database(Tile("nobody", FreePort(), 0, "short 16-bit (+/-)"), Tile("past the end", port, 1, "short 16-bit (+/-)"));
+                    Ui.Database(Tile("nobody", FreePort(), 0, "short 16-bit (+/-)"), Tile("past the end", port, 1, "short 16-bit (+/-)"),
+                        new[] { "no unit id", "127.0.0.1", port.ToString(), "0", "300", "Joint (Ortak)", "short 16-bit (+/-)" });
                     Main main = Ui.StartMain();
                     Connect(main);
 
-                    Assert.Equal(new[] { "-", "-" }, new[] { Ui.Value(main, 0).Text, Ui.Value(main, 1).Text });
+                    Assert.Equal(new[] { "-", "-", "-" }, Enumerable.Range(0, 3).Select(i => Ui.Value(main, i).Text));
                     Assert.Equal(Color.Maroon, Ui.Tile(main, 0).BackColor);
                     Assert.Equal(Green, Ui.Tile(main, 1).BackColor);
+                    Assert.Equal(Color.Maroon, Ui.Tile(main, 2).BackColor);
                 });
             }
         }
@@ -149,7 +151,7 @@ namespace ModbusTCP_Protocol.Tests
         }
 
         [Fact]
-        public void Read_WithNoInfluxPassword_WritesNothing()
+        public void Read_WithNoInfluxPassword_WritesNothing_AndWithAWrongOneWarns()
         {
             int port = FreePort();
             using (Server.Device(port, 1))
@@ -160,8 +162,14 @@ namespace ModbusTCP_Protocol.Tests
                     Ui.Database(Tile("Pump", port, 0, "short 16-bit (+/-)"));
                     File.WriteAllLines("influx.txt", new[] { "plant", "costs", "admin", "" });
                     Main main = Ui.StartMain();
+                    List<string> warnings = Ui.Warnings();
                     Connect(main);
                     Assert.Equal(1.ToString("N"), Ui.Value(main, 0).Text);
+                    Assert.Empty(warnings);
+
+                    File.WriteAllLines("influx.txt", new[] { "plant", "costs", "admin", "wrong" });
+                    Connect(main);
+                    Assert.Equal(new[] { "Values Could Not Be Written to InfluxDB!" }, warnings);
                 });
 
                 Assert.Empty(influx.WaitFor(lines => lines.Count > 0));

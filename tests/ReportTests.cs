@@ -100,6 +100,24 @@ namespace ModbusTCP_Protocol.Tests
         }
 
         [Fact]
+        public void Print_WarnsOfEachFileThatCantBeWritten_AndWritesTheOthers()
+        {
+            Ui.Run(folder =>
+            {
+                File.WriteAllText("path.txt", folder);
+                Directory.CreateDirectory("costs.html");
+                Directory.CreateDirectory("costs.pdf");
+                Ui.Database(TileTests.Pump);
+                Main main = Ui.StartMain();
+                List<string> warnings = Ui.Warnings();
+                Print(main, "costs", "html", "pdf", "txt");
+
+                Assert.Equal(new[] { "Values \u200B\u200Bwill be displayed as '-'!", "*.html Report Could Not Be Saved!", "*.pdf Report Could Not Be Saved!" }, warnings);
+                Assert.Contains("NAME    : Pump", File.ReadAllText("costs.txt"));
+            });
+        }
+
+        [Fact]
         public void PrintAndMail_WithNoTiles_WarnThatTheDatabaseIsEmpty()
         {
             Ui.Run(folder =>

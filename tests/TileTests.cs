@@ -47,15 +47,16 @@ namespace ModbusTCP_Protocol.Tests
         }
 
         [Fact]
-        public void Start_WithAnUnreadableDatabase_EmptiesIt()
+        public void Start_SkipsABlockThatIsNoTile_AndKeepsTheOthersAndTheFile()
         {
             Ui.Run(folder =>
             {
-                Ui.Database(Pump, new[] { "Bad", "127.0.0.1", "port", "0", "1", "Joint (Ortak)", "float 32-bit" });
+                Ui.Database(Pump, new[] { "Bad", "127.0.0.1", "port", "0", "1", "Joint (Ortak)", "float 32-bit", "one line too many" }, Tank);
+                string database = File.ReadAllText("database.txt");
                 Main main = Ui.StartMain();
 
-                Assert.Single(main.listOfData);
-                Assert.Equal("", File.ReadAllText("database.txt"));
+                Assert.Equal(new[] { Pump, Tank }, new[] { Row(main, 0), Row(main, 1) });
+                Assert.Equal(database, File.ReadAllText("database.txt"));
             });
         }
 
@@ -180,7 +181,7 @@ namespace ModbusTCP_Protocol.Tests
                     Control button = Ui.Find<Control>(settings, "edit_save");
                     Assert.False(Ui.Find<Control>(settings, box).Enabled);
                     Ui.Click(button);
-                    Ui.Find<BunifuMetroTextbox>(settings, box).Text = text;
+                    Ui.Find<Control>(settings, box).Text = text;
                     Ui.Click(button);
                 });
 
@@ -197,6 +198,12 @@ namespace ModbusTCP_Protocol.Tests
                 Assert.Equal("127.0.0.3", main.listOfData[0][1]);
                 Assert.Equal("-", value.Text);
                 Assert.False(main.settingsBTN.Enabled);
+
+                // A cost typed into the box, not picked from its list, is kept as typed.
+                Edit("cbCost", "Bulk");
+                Ui.Click(Ui.Tile(main, 0));
+                Ui.Click(main.settingsBTN);
+                Assert.Equal("Bulk", main.listOfData[0][9]);
             });
         }
 
