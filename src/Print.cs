@@ -627,10 +627,9 @@ namespace ModbusTCP_Protocol
         try
         {
           ReleaseCapture();
-          // 161 and 2 equal WM_NCLBUTTONDOWN and HT_CAPTION. Releasing capture and sending a caption
-          // click lets the borderless form be dragged by the top bar. Where user32 is missing
-          // (Mono), the press does nothing.
-          SendMessage(this.Handle, 161, 2, 0);
+          // Releasing capture and sending a caption click lets the borderless form be dragged by
+          // the top bar. Where user32 is missing (Mono), the press does nothing.
+          SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
         }
         catch (Exception)
         {
