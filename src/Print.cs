@@ -98,10 +98,9 @@ namespace ModbusTCP_Protocol
       for (int i = 0; i < main.listOfData.Count; i++)
       {
         // Column 6 names the panel and column 7 names the value label inside it. If either name is
-        // not found, FirstOrDefault returns null and the next line throws.
-        var CP = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
-        var device = CP.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
-        Label value = (Label)device;
+        // not found, FirstOrDefault returns null and the first use of it throws.
+        var panel = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
+        Label value = (Label)panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
         string color; string align;
         if (value.Text == "-") {color = "background-color: maroon";align = "text-align: center";}
         else {color = "background-color: rgb(0, 64, 0)";align = "text-align: right";}
@@ -201,9 +200,8 @@ namespace ModbusTCP_Protocol
           csv.NextRecord();
           for (int i = 0; i < main.listOfData.Count; i++)
           {
-            var CP = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
-            var device = CP.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
-            Label value = (Label)device;
+            var panel = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
+            Label value = (Label)panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
             CSV_WRITE record = new CSV_WRITE
             {
               NAME = main.listOfData[i][0],
@@ -247,9 +245,8 @@ namespace ModbusTCP_Protocol
 
         for (int i = 0; i < main.listOfData.Count; i++)
         {
-          var CP = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
-          var device = CP.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
-          Label value = (Label)device;
+          var panel = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
+          Label value = (Label)panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
           // Row 1 is the header, so entry i goes to row i + 2. For example, i = 0 is written to
           // A2:H2.
           dynamic dataRange = excelWorksheet.Range[$"A{i + 2}:H{i + 2}"];
@@ -271,7 +268,7 @@ namespace ModbusTCP_Protocol
           dataRange.Font.Color = ColorTranslator.ToOle(Color.White);
           // Each row takes the back colour of the device's panel, so the sheet mirrors the
           // on-screen state. COM takes colours as OLE colour numbers.
-          dataRange.Interior.Color = ColorTranslator.ToOle(CP.BackColor);
+          dataRange.Interior.Color = ColorTranslator.ToOle(panel.BackColor);
           dataRange.Value = rowData;
         }
 
@@ -392,9 +389,8 @@ namespace ModbusTCP_Protocol
         // red. Other rows are blue.
         for (int i = 0; i < main.listOfData.Count; i++)
         {
-          var CP = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
-          var device = CP.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
-          Label device_value = (Label)device;
+          var panel = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
+          Label device_value = (Label)panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
           bool faulty = false;
           if (device_value.Text == "-") faulty = true;
           else faulty = false;
@@ -502,9 +498,8 @@ namespace ModbusTCP_Protocol
 
         for (int i = 0; i < main.listOfData.Count; i++)
         {
-          var CP = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
-          var device = CP.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
-          Label value = (Label)device;
+          var panel = main.mainPanel.Controls.Find(main.listOfData[i][6], true).FirstOrDefault();
+          Label value = (Label)panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
           // Fields are written in order until the first field whose text equals field 6. At that
           // point the label at k is paired with the cost (column 9) and the label at k + 1 with
           // the live value, and the loop stops. For example, when the stop is reached at k = 6,
