@@ -185,7 +185,7 @@ namespace ModbusTCP_Protocol
       {
         using (CsvWriter csv = new CsvWriter(writer, CultureInfo.InvariantCulture, false))
         {
-          CSV_WRITE record0 = new CSV_WRITE
+          CSV_WRITE header = new CSV_WRITE
           {
             NAME = "NAME",
             IP = "IP",
@@ -196,7 +196,7 @@ namespace ModbusTCP_Protocol
             COST = "COST",
             VALUE = "VALUE"
           };
-          csv.WriteRecord(record0);
+          csv.WriteRecord(header);
           csv.NextRecord();
           for (int i = 0; i < main.listOfData.Count; i++)
           {
