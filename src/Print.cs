@@ -233,7 +233,7 @@ namespace ModbusTCP_Protocol
         excelApp.Visible = false;
           
         excelWorkbook = excelApp.Workbooks.Add();
-        dynamic excelWorksheet = (Microsoft.Office.Interop.Excel.Worksheet)excelWorkbook.ActiveSheet;
+        dynamic excelWorksheet = excelWorkbook.ActiveSheet;
 
         // Eight header cells from A to H match the eight columns used by every other format.
         dynamic headerRange = excelWorksheet.Range["A1:H1"];
