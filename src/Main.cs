@@ -1197,7 +1197,7 @@ namespace ModbusTCP_Protocol
         /// Writes one point to measurement "COST", tagged with the tile's cost tag; the tile name
         /// is the field key.
         /// </summary>
-        private void Influx(string org = "", string bucket = "", string measurement = "", string name = "", float value = 0, string username = "", string password = "")
+        private void Influx(string org = "", string bucket = "", string cost = "", string name = "", float value = 0, string username = "", string password = "")
         {
             #region
 
@@ -1208,7 +1208,7 @@ namespace ModbusTCP_Protocol
 
                 PointData point = PointData
                 .Measurement("COST")
-                .Tag("TAG", measurement)
+                .Tag("TAG", cost)
                 .Field(name, value)
                 .Timestamp(DateTime.UtcNow, WritePrecision.Ms);
 
