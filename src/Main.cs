@@ -168,16 +168,16 @@ namespace ModbusTCP_Protocol
                     // Each tile is a block of non-empty lines ended by a blank line; a block is
                     // only turned into a tile when that blank line is reached, so a last block
                     // with no trailing blank line is dropped.
-                    string[] array = File.ReadAllLines(txtPath);
+                    string[] lines = File.ReadAllLines(txtPath);
 
                     // Slots 0..4 hold name, ip, port, address and unit id, slot 5 holds the cost
                     // tag and slot 6 the data type, matching the order Main_FormClosed writes
                     // them; the lines of a block past the seventh overflow this array and are
                     // skipped.
-                    string[] values = new string[7];
+                    string[] fields = new string[7];
                     int x = 0;
 
-                    foreach (var line in array)
+                    foreach (var line in lines)
                     {
                         // A block that can't become a tile (a bad number) is skipped; the blocks
                         // after it still become tiles.
@@ -185,7 +185,7 @@ namespace ModbusTCP_Protocol
                         {
                             if (line != "")
                             {
-                                values[x] = line;
+                                fields[x] = line;
                                 x++;
                             }
                             else
@@ -193,7 +193,7 @@ namespace ModbusTCP_Protocol
                                 x = 0;
                                 // Arguments 6 and 5 are swapped on purpose: the file stores cost
                                 // before type, while OldPanels takes type before cost.
-                                OldPanels(values[0], values[1], int.Parse(values[2]), int.Parse(values[3]), int.Parse(values[4]), values[6], values[5]);
+                                OldPanels(fields[0], fields[1], int.Parse(fields[2]), int.Parse(fields[3]), int.Parse(fields[4]), fields[6], fields[5]);
                             }
                         }
                         catch (Exception)
