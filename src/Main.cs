@@ -1144,11 +1144,11 @@ namespace ModbusTCP_Protocol
                     item.Visible = false;
                 }
                 int i = 0;
-                foreach (var item1 in listOfData)
+                foreach (var row in listOfData)
                 {
-                    foreach (var item2 in item1.Where((field, k) => k < 6 || k == 9))
+                    foreach (var text in row.Where((field, k) => k < 6 || k == 9))
                     {
-                        if (item2.StartsWith(search.Text))
+                        if (text.StartsWith(search.Text))
                         {
                             Control c = mainPanel.Controls.Find(listOfData[i][6], true).FirstOrDefault();
                             c.Visible = true;
