@@ -757,8 +757,8 @@ namespace ModbusTCP_Protocol
                     string ip = listOfData[i][1];
                     string port = listOfData[i][2];
                     string id = listOfData[i][4];
-                    string pn = listOfData[i][6];
-                    string ln = listOfData[i][7];
+                    string panelName = listOfData[i][6];
+                    string labelName = listOfData[i][7];
 
                     modbusClient.IPAddress = ip;
                     modbusClient.Port = int.Parse(port);
@@ -775,9 +775,9 @@ namespace ModbusTCP_Protocol
                   
                     if (modbusClient.Connected)
                     {                       
-                        Control c = mainPanel.Controls.Find(pn, true).FirstOrDefault();
+                        Control c = mainPanel.Controls.Find(panelName, true).FirstOrDefault();
                         c.BackColor = System.Drawing.Color.FromArgb(0, 64, 0);
-                        Control l = c.Controls.Find(ln, true).FirstOrDefault();
+                        Control l = c.Controls.Find(labelName, true).FirstOrDefault();
                         Label label = l as Label;
                         label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                         int address = int.Parse(listOfData[i][3]);
@@ -890,9 +890,9 @@ namespace ModbusTCP_Protocol
                     }
                     else
                     {
-                        Control c = mainPanel.Controls.Find(pn, true).FirstOrDefault();
+                        Control c = mainPanel.Controls.Find(panelName, true).FirstOrDefault();
                         c.BackColor = System.Drawing.Color.Maroon;
-                        Control l = c.Controls.Find(ln, true).FirstOrDefault();
+                        Control l = c.Controls.Find(labelName, true).FirstOrDefault();
                         Label label = l as Label;
                         label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                         label.Text = "-";
