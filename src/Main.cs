@@ -612,8 +612,7 @@ namespace ModbusTCP_Protocol
                         {
                             Control c = mainPanel.Controls.Find(listOfData[i][6], true).FirstOrDefault();
                             c.BackColor = System.Drawing.Color.FromArgb(0, 64, 0);
-                            Control l = c.Controls.Find(listOfData[i][7], true).FirstOrDefault();
-                            Label label = l as Label;
+                            Label label = c.Controls.Find(listOfData[i][7], true).FirstOrDefault() as Label;
                             label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                             int address = int.Parse(listOfData[i][3]);
                             try
@@ -739,8 +738,7 @@ namespace ModbusTCP_Protocol
                         {
                             Control c = mainPanel.Controls.Find(listOfData[i][6], true).FirstOrDefault();
                             c.BackColor = System.Drawing.Color.Maroon;
-                            Control l = c.Controls.Find(listOfData[i][7], true).FirstOrDefault();
-                            Label label = l as Label;
+                            Label label = c.Controls.Find(listOfData[i][7], true).FirstOrDefault() as Label;
                             label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                             label.Text = "-";
                         }
@@ -777,8 +775,7 @@ namespace ModbusTCP_Protocol
                     {                       
                         Control c = mainPanel.Controls.Find(panelName, true).FirstOrDefault();
                         c.BackColor = System.Drawing.Color.FromArgb(0, 64, 0);
-                        Control l = c.Controls.Find(labelName, true).FirstOrDefault();
-                        Label label = l as Label;
+                        Label label = c.Controls.Find(labelName, true).FirstOrDefault() as Label;
                         label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                         int address = int.Parse(listOfData[i][3]);
                         try
@@ -892,8 +889,7 @@ namespace ModbusTCP_Protocol
                     {
                         Control c = mainPanel.Controls.Find(panelName, true).FirstOrDefault();
                         c.BackColor = System.Drawing.Color.Maroon;
-                        Control l = c.Controls.Find(labelName, true).FirstOrDefault();
-                        Label label = l as Label;
+                        Label label = c.Controls.Find(labelName, true).FirstOrDefault() as Label;
                         label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                         label.Text = "-";
                     }
@@ -923,8 +919,7 @@ namespace ModbusTCP_Protocol
                     return;
                 }
 
-                var influxsettings = new InfluxSettings();
-                influx = influxsettings.info;
+                influx = new InfluxSettings().info;
 
                 // Index 3 is passed to Influx as the password; when it is empty, no points are
                 // written.
@@ -934,8 +929,7 @@ namespace ModbusTCP_Protocol
                 for (int i = 0; i < listOfData.Count; i++)
                 {
                     Control c = mainPanel.Controls.Find(listOfData[i][6], true).FirstOrDefault();
-                    Control l = c.Controls.Find(listOfData[i][7], true).FirstOrDefault();
-                    Label label = l as Label;
+                    Label label = c.Controls.Find(listOfData[i][7], true).FirstOrDefault() as Label;
                     float x;
                     // Tiles showing "-" (unread or failed) are logged as 0.
                     if (label.Text == "-")
