@@ -204,8 +204,8 @@ namespace ModbusTCP_Protocol
                             main.listOfData[i][5] = datatype.Text;
 
                             Control panel = main.mainPanel.Controls.Find(main.selected, true).FirstOrDefault();
-                            Control l = panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault() as Control;
-                            Control ccolor = main.mainPanel.Controls.Find(main.listOfData[i][8], true).FirstOrDefault() as Control;
+                            Control l = panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
+                            Control ccolor = main.mainPanel.Controls.Find(main.listOfData[i][8], true).FirstOrDefault();
 
                             // Only connection fields are compared; a change to the name or cost
                             // group alone keeps the tile's value label and leaves newSettings
