@@ -205,7 +205,7 @@ namespace ModbusTCP_Protocol
 
                             Control panel = main.mainPanel.Controls.Find(main.selected, true).FirstOrDefault();
                             Control l = panel.Controls.Find(main.listOfData[i][7], true).FirstOrDefault();
-                            Control ccolor = main.mainPanel.Controls.Find(main.listOfData[i][8], true).FirstOrDefault();
+                            Control tileTitle = main.mainPanel.Controls.Find(main.listOfData[i][8], true).FirstOrDefault();
 
                             // Only connection fields are compared; a change to the name or cost
                             // group alone keeps the tile's value label and leaves newSettings
@@ -220,7 +220,7 @@ namespace ModbusTCP_Protocol
                                 label.Text = "-";
                             }
 
-                            ccolor.Text = name.Text;
+                            tileTitle.Text = name.Text;
 
                             break;
                         }
