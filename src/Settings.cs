@@ -29,7 +29,7 @@ namespace ModbusTCP_Protocol
         private ComboBox datatype;
         private Label lblCost;
         private BunifuMetroTextbox name;
-        private Label label1;
+        private Label name_lbl;
         private Button defaultPORT;
         private ComboBox cbCost;
         private BunifuMetroTextbox id;
@@ -286,7 +286,7 @@ namespace ModbusTCP_Protocol
             this.datatype = new ComboBox();
             this.lblCost = new Label();
             this.name = new BunifuMetroTextbox();
-            this.label1 = new Label();
+            this.name_lbl = new Label();
             this.defaultPORT = new Button();
             this.cbCost = new ComboBox();
             this.id = new BunifuMetroTextbox();
@@ -413,17 +413,17 @@ namespace ModbusTCP_Protocol
             this.name.TabIndex = 44;
             this.name.TextAlign = HorizontalAlignment.Left;
             // 
-            // label1
+            // name_lbl
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new Font("Microsoft Sans Serif", 20.25F, FontStyle.Bold, GraphicsUnit.Point, 162);
-            this.label1.ForeColor = Color.White;
-            this.label1.Location = new Point(104, 134);
-            this.label1.Margin = new Padding(50);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(105, 31);
-            this.label1.TabIndex = 43;
-            this.label1.Text = "NAME:";
+            this.name_lbl.AutoSize = true;
+            this.name_lbl.Font = new Font("Microsoft Sans Serif", 20.25F, FontStyle.Bold, GraphicsUnit.Point, 162);
+            this.name_lbl.ForeColor = Color.White;
+            this.name_lbl.Location = new Point(104, 134);
+            this.name_lbl.Margin = new Padding(50);
+            this.name_lbl.Name = "name_lbl";
+            this.name_lbl.Size = new Size(105, 31);
+            this.name_lbl.TabIndex = 43;
+            this.name_lbl.Text = "NAME:";
             // 
             // defaultPORT
             // 
@@ -587,7 +587,7 @@ namespace ModbusTCP_Protocol
             this.Controls.Add(this.datatype);
             this.Controls.Add(this.lblCost);
             this.Controls.Add(this.name);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.name_lbl);
             this.Controls.Add(this.defaultPORT);
             this.Controls.Add(this.cbCost);
             this.Controls.Add(this.id);
