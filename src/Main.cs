@@ -254,9 +254,9 @@ namespace ModbusTCP_Protocol
         {
             #region
 
-            // The corner arcs use borderSize (30 px); borderRadius is only the pen width, and at 0
-            // GDI+ draws a one-pixel line.
-            int borderRadius = 0, borderSize = 30;
+            // The corner arcs use borderSize (30 px); at a borderThickness of 0 GDI+ draws a
+            // one-pixel line.
+            int borderThickness = 0, borderSize = 30;
 
             // Screen Curved Region
          
@@ -275,7 +275,7 @@ namespace ModbusTCP_Protocol
             this.Region = new Region(graphicsPath);
 
             // Pen Border Thickness
-            using (Pen pen = new Pen(this.BackColor, borderRadius))
+            using (Pen pen = new Pen(this.BackColor, borderThickness))
             {
                 pen.Alignment = PenAlignment.Inset;
                 e.Graphics.DrawPath(pen, graphicsPath);
