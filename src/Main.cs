@@ -930,18 +930,18 @@ namespace ModbusTCP_Protocol
                 {
                     Control c = mainPanel.Controls.Find(listOfData[i][6], true).FirstOrDefault();
                     Label label = c.Controls.Find(listOfData[i][7], true).FirstOrDefault() as Label;
-                    float x;
+                    float value;
                     // Tiles showing "-" (unread or failed) are logged as 0.
                     if (label.Text == "-")
-                        x = 0.00F;
+                        value = 0.00F;
                     else
-                        x = float.Parse(label.Text);
+                        value = float.Parse(label.Text);
                     Influx(
                         influx[0],
                         influx[1],
                         listOfData[i][9],
                         listOfData[i][0],
-                        x,
+                        value,
                         influx[2],
                         influx[3]
                         );
